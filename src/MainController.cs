@@ -36,9 +36,9 @@ public class MainController : MonoBehaviour {
         float max = pc.carParams.max_gas[sc.carIndex];
 
         // Fuel scales from the base value toward the tuned value by the upgrade share; with base
-        // 100, tuned 165, delta 0.04, max 0.1 and engine 5 it gives 100 + 65 × (0.04 + 0.006 × 5)
+        // 100, tuned 165, delta 0.04, max 0.1 and fuel level 5 it gives 100 + 65 × (0.04 + 0.006 × 5)
         // = 104.55.
-        maxFuel = sp.gas + (pc.carParams.gas - sp.gas) * (delta + ((max - delta) / 10) * sc.engine);
+        maxFuel = sp.gas + (pc.carParams.gas - sp.gas) * (delta + ((max - delta) / 10) * sc.fuel);
         fromCount = GameObject.Find("FromCount");
         distanceLabel = GameObject.Find("Count").GetComponent<UILabel>();
         // Checkpoints and best distance are stored per scene index, so the same index must be used
@@ -85,6 +85,8 @@ public class MainController : MonoBehaviour {
             {
                 Time.timeScale = 0;
                 rc = this.gameObject.GetComponent<RayChecker>();
+                CheckBestDIstance();
+                SaveMoney();
                 rc.LoseFrame.SetActive(true);
                 rc.LoseFrame.gameObject.GetComponent<ReklamaFinish>().Lose();
                 pause.SetActive(false);
@@ -111,7 +113,7 @@ public class MainController : MonoBehaviour {
     }
 
     /// <summary>
-    /// Called externally at the end of a run; only a greater distance overwrites the record.
+    /// Called once when the run ends; only a greater distance overwrites the record.
     /// </summary>
     public void CheckBestDIstance() {
         if (distance > bestDistance) {

@@ -9,7 +9,7 @@ public class ReklamaFinish : MonoBehaviour
   private int lose;
   private StartSession startSession;
 
-  void Start()
+  void Awake()
   {
     startSession = GameObject.Find("Poly").GetComponent<StartSession>();
 
