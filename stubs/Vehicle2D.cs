@@ -9,8 +9,8 @@ public class Vehicle2D : MonoBehaviour
   public float maxAngularVelocity;
   public float maxSpeed;
   public float maxWheelsRotationSpeed;
-  public float speed;
-  public float angularVelocity;
+  float speed;
+  float angularVelocity;
 
   /// <summary>
   /// Brings the speed along x toward input × maxSpeed by at most torque × deltaTime, and moves.
