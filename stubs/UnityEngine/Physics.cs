@@ -47,9 +47,10 @@ namespace UnityEngine
     {
       hitInfo = new RaycastHit();
       float best = distance;
+      direction = direction.normalized;
       foreach (var c in Engine.Colliders())
       {
-        float t = c.Hit(origin, direction.normalized);
+        float t = c.Hit(origin, direction);
         if (t >= 0 && t <= best) { best = t; hitInfo.collider = c; }
       }
       return hitInfo.collider != null;
