@@ -11,6 +11,7 @@ public class AddFuelAndMoney : MonoBehaviour {
 	public float addmoney = 1;
 
 	public bool money=false;
+	private bool taken = false;
 	
 	public MoneySound clip;
 	
@@ -26,8 +27,9 @@ public class AddFuelAndMoney : MonoBehaviour {
 	void OnTriggerEnter (Collider col)
 	{
     Debug.Log("tag: " + col.tag + "     " + col.gameObject);
-		if(col.tag == "Player" || col.tag == "Player2")
+		if((col.tag == "Player" || col.tag == "Player2") && !taken)
 		{
+			taken = true;
 			if(money==false)
 			{
 				
@@ -41,7 +43,8 @@ public class AddFuelAndMoney : MonoBehaviour {
 			
 			
 			}
-			// Destroyed on the first player contact, so each pickup pays out only once.
+			// Taken on the first player contact, so each pickup pays out only once even when body and
+			// wheel touch it in the same step; the destroy comes at the end of the frame.
 			Destroy(gameObject);
 		}
 	}

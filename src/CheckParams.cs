@@ -80,7 +80,7 @@ public class CheckParams : MonoBehaviour
     Debug.Log("Version: " + newVersion);
     // A new version is saved before its params are fetched, so a failed params download is not
     // retried on the next launch.
-    if (newVersion != version || !useVersion)
+    if ((www.error == null && newVersion != version) || !useVersion)
     {
       Debug.Log("This is new version");
       version = newVersion;
@@ -101,7 +101,7 @@ public class CheckParams : MonoBehaviour
     WWW www = new WWW(parametersUrl);
     yield return www;
     string answ = www.text;
-    GameObject.Find("Params").GetComponent<JSonserial>().Ser(answ);
+    if (www.error == null) GameObject.Find("Params").GetComponent<JSonserial>().Ser(answ);
   }
 
 }

@@ -26,7 +26,7 @@ public class GenerateRoad : MonoBehaviour {
         Vector2 deltaPos = terrain.TerrainCurve[i - 3].position - nodePos;
 
         GameObject go = Instantiate(fuel, nodePos,
-          new Quaternion(0, 0, 0, 0)) as GameObject;
+          Quaternion.identity) as GameObject;
         
         go.transform.parent = terrain.gameObject.transform;
         // Moved one node-spacing back, raised 1.5 units, with z 0.

@@ -20,7 +20,7 @@ public class InstatiateDecorations : MonoBehaviour {
         GameObject go = Instantiate(
                               decorations[indx], 
                               nodePos, 
-                              new Quaternion(0, 0, 0, 0)) as GameObject;
+                              Quaternion.identity) as GameObject;
         go.transform.parent = terrain.gameObject.transform;
         // Moved one node-spacing back from the node, then raised 3 units and set to z -1.
         go.transform.localPosition = nodePos - deltaPos;

@@ -33,6 +33,8 @@ public class LevelGenerate : MonoBehaviour
 			Index = 0;
 		}
 
+		// The piece the new one follows; it is destroyed when the piece after the new one is laid.
+		GameObject current = spawnPoint.transform.parent.gameObject;
 		// Each road prefab needs a child named "spawn", or this throws.
 		spawnPoint = roads.transform.FindChild("spawn").gameObject;
 
@@ -40,6 +42,7 @@ public class LevelGenerate : MonoBehaviour
 		{
 			Destroy(previuslyRoad);
 		}
+		previuslyRoad = current;
 
 	}
 }

@@ -125,8 +125,8 @@ public class MainController : MonoBehaviour {
     /// Adds this run's coins to the saved balance.
     /// </summary>
     public void SaveMoney() {
-        Mathf.Round(moneyInMenu);
-        Mathf.Round(money);
+        moneyInMenu = Mathf.Round(moneyInMenu);
+        money = Mathf.Round(money);
         moneyInMenu += money;
         PlayerPrefs.SetFloat("money", moneyInMenu);
     }

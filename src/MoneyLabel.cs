@@ -9,14 +9,14 @@ public class MoneyLabel : MonoBehaviour {
 	void Start () {
 		moneyLabel = GetComponent<UILabel>();
 		float money = PlayerPrefs.GetFloat ("money");
-		Mathf.Round (money);
+		money = Mathf.Round (money);
 		moneyLabel.text = money.ToString();
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		float money = PlayerPrefs.GetFloat ("money");
-		Mathf.Round (money);
+		money = Mathf.Round (money);
 		moneyLabel.text = money.ToString();
 		
 

@@ -37,7 +37,7 @@ public class SelectedCar : MonoBehaviour
   public void CreateCar(Vector3 pos)
   {
     // The pos argument is not used. The car is always made at (-400, 0, 0) under this object.
-    GameObject go = Instantiate(cars[carIndex], new Vector3(-400, 0, 0), new Quaternion(0, 0, 0, 0)) as GameObject;
+    GameObject go = Instantiate(cars[carIndex], new Vector3(-400, 0, 0), Quaternion.identity) as GameObject;
     
     go.transform.parent = gameObject.transform;
     

@@ -96,7 +96,7 @@ public class Shop : MonoBehaviour {
 	void OnClick()
 	{
 		float money = PlayerPrefs.GetFloat ("money");
-		Mathf.Round (money);
+		money = Mathf.Round (money);
 		// Refuses at the last level or when coins are short; cost must hold at least ten entries.
 		if (level + 1 >= cost.Length || cost[level] > money) {
 			return;
@@ -123,6 +123,6 @@ public class Shop : MonoBehaviour {
 	public void SetCost(int[] c)
 	{
 		cost = c;	
-		costLabel.text = cost[level].ToString();
+		costLabel.text = level == 9 ? " " : cost[level].ToString();
 	}
 }

@@ -17,7 +17,8 @@ public class SoundController : MonoBehaviour
     levelIndex = 0;
     DontDestroyOnLoad(gameObject);
     int volume =  PlayerPrefs.GetInt("Volume");
-    AudioListener.volume = volume;
+    // VolumeButton saves 1 when the sound is off.
+    AudioListener.volume = 1 - volume;
     source = gameObject.GetComponent<AudioSource>();
     changeMusic(true);
   }

@@ -142,10 +142,16 @@ public class ScreenTests
   [Fact]
   public void MenuMusicPlaysAndTheSoundButtonTurnsItOff()
   {
-    Play.Menu();
+    Play.Menu(frames: 1);
+    var button = Play.Get<VolumeButton>("Volume");
+    button.enabled = false;
+    Play.Do("run 1");
     var music = Play.Get<AudioSource>("SelectedCar");
     Assert.Equal("Menu music", music.clip.name);
     Assert.True(music.isPlaying);
+    Assert.Equal(1f, AudioListener.volume);
+    button.enabled = true;
+    Play.Do("run 1");
     Assert.Equal(1f, AudioListener.volume);
     Play.Do("click Volume");
     Assert.Equal(0f, AudioListener.volume);

@@ -86,6 +86,10 @@ public class RunTests
     Assert.Equal(1, Live("Tree(Clone)") + Live("Rock(Clone)"));
     Assert.Equal(1, Live("CoinGroup"));
     int coins = Engine.Live().Count(g => g.name == "Coin");
+    // Body and back wheel reach this coin in the same step.
+    GameObject.Find("Coin").transform.position = run.transform.position - new Vector3(1.5f, 0, 0);
+    Play.Do("run 1");
+    Assert.Equal(5f, run.money);
     run.fuel = 30;
     Play.Do("press Gas", "run 380");
     Assert.Equal(0, Engine.Live().Count(g => g.name == "Coin"));
@@ -116,6 +120,10 @@ public class RunTests
     }
     Assert.Equal("RoadA(Clone) 115; RoadB(Clone) 240; RoadA(Clone) 365; ", laid);
     Assert.Equal(1, generator.Index);
+    Play.Do("run 1");
+    Assert.Null(GameObject.Find("Road"));
+    Assert.Equal(1, Live("RoadA(Clone)"));
+    Assert.Equal(1, Live("RoadB(Clone)"));
   }
 
   [Fact]

@@ -36,7 +36,7 @@ namespace UnityEngine
       foreach (var c in map.Values.OfType<Component>()) Remap(c, map);
       copy.name = source.name + "(Clone)";
       copy.transform.position = position;
-      copy.transform.rotation = rotation.x == 0 && rotation.y == 0 && rotation.z == 0 && rotation.w == 0 ? Quaternion.identity : rotation;
+      copy.transform.rotation = rotation;
       Engine.Add(copy);
       return map[original];
     }
