@@ -11,7 +11,7 @@ public class CarSpawn : MonoBehaviour {
 	void Start () {
     spawnPoint = GameObject.Find("FromCount");
     
-    GameObject go = (GameObject)Instantiate(
+    Instantiate(
     GameObject.Find("SelectedCar").GetComponent<SelectedCar>().cars[GameObject.Find("SelectedCar").GetComponent<SelectedCar>().carIndex],
       transform.position, transform.rotation);
     

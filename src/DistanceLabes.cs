@@ -74,7 +74,7 @@ public class DistanceLabes : MonoBehaviour
             sc.levelIndex = levelNumber;
             show.SetActive(true);
             hide.SetActive(false);
-            if ((bool)GoogleAnalytics.instance) {
+            if (GoogleAnalytics.instance) {
                 GoogleAnalytics.instance.LogScreen("Used_Level_#" + levelNumber);
             }
         }
@@ -104,7 +104,7 @@ public class DistanceLabes : MonoBehaviour
                 levelLable.text = "Level " + (levelNumber + 1);
                 sprite.mainTexture = on;
                 audio.Play();
-                if ((bool)GoogleAnalytics.instance)
+                if (GoogleAnalytics.instance)
                 {
                     GoogleAnalytics.instance.LogScreen("Level_" + levelNumber + "_Buy");
                 }

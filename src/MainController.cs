@@ -30,7 +30,6 @@ public class MainController : MonoBehaviour {
         ParamsController pc = sc_gameObj.GetComponent<ParamsController>();
 
         sc = sc_gameObj.GetComponent<SelectedCar>();
-        int index = sc_gameObj.GetComponent<SelectedCar>().carIndex;
         sp = sc_gameObj.GetComponent<StartParametres>();
         float delta = pc.carParams.delta_gas[sc.carIndex];
         float max = pc.carParams.max_gas[sc.carIndex];
@@ -60,7 +59,7 @@ public class MainController : MonoBehaviour {
         }
         moneyInMenu = PlayerPrefs.GetFloat("money");
         flips = 0;
-		if ((bool)GoogleAnalytics.instance) {
+		if (GoogleAnalytics.instance) {
 			Debug.Log ("Analityc");
 			GoogleAnalytics.instance.LogScreen("Level_" + Application.loadedLevel + "_started");
 		}

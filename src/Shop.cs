@@ -106,7 +106,7 @@ public class Shop : MonoBehaviour {
 		level++;
 		// Balance is saved before the part level so a coin spend is never skipped.
 		PlayerPrefs.SetFloat ("money", Mathf.Round(money));
-		if ((bool)GoogleAnalytics.instance) {
+		if (GoogleAnalytics.instance) {
 			GoogleAnalytics.instance.LogScreen ("Upgrade_" + sc.carIndex + "_" + type + "_" + level);
 		}
 		audio.Play ();

@@ -63,7 +63,7 @@ public class VehicleBtn : MonoBehaviour
             show.SetActive(true);
             hide.SetActive(false);
             sc.SelectCar(carIndex);
-            if ((bool)GoogleAnalytics.instance)
+            if (GoogleAnalytics.instance)
             {
                 GoogleAnalytics.instance.LogScreen("Used_Car_#" + carIndex);
             }
@@ -85,7 +85,7 @@ public class VehicleBtn : MonoBehaviour
                 PlayerPrefs.SetInt("car" + carIndex, 1);
                 PlayerPrefs.SetFloat("money", money);
                 label.text = "Vehicle " + (carIndex + 1);
-                if ((bool)GoogleAnalytics.instance)
+                if (GoogleAnalytics.instance)
                 {
                     GoogleAnalytics.instance.LogScreen("Car_" + carIndex + "_Buy");
                 }
