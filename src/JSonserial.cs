@@ -115,7 +115,7 @@ public class JSonserial : MonoBehaviour {
 			// Only four in-app packs exist, so the fifth pass skips them.
 			if (i < 4) {
 				inAppCount[i].text = par.inapp[i].count.ToString();
-				Debug.Log("Цена "+ par.inapp[i].priсe + "        " + par.inapp[i].count);
+				Debug.Log("Цена "+ par.inapp[i].price + "        " + par.inapp[i].count);
 			}
 		}
 		

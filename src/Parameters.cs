@@ -30,11 +30,7 @@ public class Parameters
 public class Inapp
 {
   public int count;
-  /// <summary>
-  /// The name contains a non-Latin letter, so it must match the config key exactly as it is
-  /// written.
-  /// </summary>
-  public string priсe;
+  public string price;
 }
 
 public class Level
