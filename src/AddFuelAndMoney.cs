@@ -7,7 +7,7 @@ using UnityEngine;
 public class AddFuelAndMoney : MonoBehaviour {
 
 	
-	private MainController parrent;
+	private MainController mainController;
 	public float addmoney = 1;
 
 	public bool money=false;
@@ -18,7 +18,7 @@ public class AddFuelAndMoney : MonoBehaviour {
 	void Start()
 	{
 		clip = GameObject.Find("Audiomoney").GetComponent<MoneySound>();
-		parrent = GameObject.FindWithTag("Player2").GetComponent<MainController>();
+		mainController = GameObject.FindWithTag("Player2").GetComponent<MainController>();
 	}
 	
 	
@@ -33,12 +33,12 @@ public class AddFuelAndMoney : MonoBehaviour {
 			if(money==false)
 			{
 				
-				parrent.fuel = parrent.maxFuel;
+				mainController.fuel = mainController.maxFuel;
 			}else
 			{
 				
 			clip.Play();
-			parrent.addMoney(addmoney);
+			mainController.addMoney(addmoney);
 			
 			
 			

@@ -13,7 +13,7 @@ public class Flips : MonoBehaviour {
 
 	public bool isGround = false;
 	
-	private MainController parrent;
+	private MainController mainController;
 	
 	private RaycastHit hitleft;
 	private RaycastHit hitright;
@@ -23,7 +23,7 @@ public class Flips : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		parrent = gameObject.GetComponent<MainController>();
+		mainController = gameObject.GetComponent<MainController>();
 	}
 	
 	// Update is called once per frame
@@ -70,7 +70,7 @@ public class Flips : MonoBehaviour {
 			if(deltaRotation<=-240)
 			{
 				Debug.Log("BackFlip!!!!");
-				parrent.addMoney(flipMoney);
+				mainController.addMoney(flipMoney);
 				
 				deltaRotation = 0;
 			
@@ -80,7 +80,7 @@ public class Flips : MonoBehaviour {
 			{
 			
 				Debug.Log("FrontFlip!!!!");
-				parrent.addMoney(flipMoney);
+				mainController.addMoney(flipMoney);
         
 				deltaRotation = 0;
 			

@@ -31,10 +31,10 @@ public class JSonserial : MonoBehaviour {
 	{
 		// An unset key returns an empty string, so a first launch falls back to the built-in
 		// settings.
-		string b = PlayerPrefs.GetString("json");
-		if (b != string.Empty) 
+		string json = PlayerPrefs.GetString("json");
+		if (json != string.Empty) 
 		{
-			SerializateWithoutSave(b);
+			SerializateWithoutSave(json);
 		} 
 		else 
 		{		
